@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class RandomGen : MonoBehaviour {
+
+	public bool pausa; // Pausa sets it when the game pauses.
+}
