@@ -24,17 +24,17 @@ public class ScoreMonedas : MonoBehaviour {
 		sop = PlayerPrefs.GetInt("Monedas Sopa");
 		tot = mem + jum + sop;
 		PlayerPrefs.SetInt("Monedas Total", tot);
-		memorama.text =string.Empty+mem;
-		jumper.text = string.Empty + jum;
-		sopa.text = string.Empty + sop;
+		memorama.text = mem.ToString();
+		jumper.text = jum.ToString();
+		sopa.text = sop.ToString();
 		// A total of exactly 15000 gets a larger font (width/5 instead of width/9) and its own
 		// colour.
 		if(PlayerPrefs.GetInt("Monedas Total")==15000){
-			total.text = string.Empty + tot;
+			total.text = tot.ToString();
 			total.fontSize = Screen.width/5;
 		}
 		else{
-			total.text = string.Empty+ tot;
+			total.text = tot.ToString();
 			total.fontSize = Screen.width/9;
 		}
 
